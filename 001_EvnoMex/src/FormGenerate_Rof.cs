@@ -310,8 +310,8 @@ namespace EvnoMex
 
         /// <summary>
         /// Scans each subcatchment description only for the min and max of TC, CN, IA coefficient,
-        /// PRF and total precipitation shown on the Parameters tab. Always returns true, even when
-        /// the version check fails.
+        /// PRF and total precipitation shown on the Parameters tab, and whether a rain gage has a
+        /// TIMESERIES source. Returns whether the version check recognised the file.
         /// </summary>
         private bool ReadInp0(string filePath, string fileName, out string sMessages)
         {
@@ -390,8 +390,11 @@ namespace EvnoMex
                 textBox_IA.Text = "[ " + _minIACoeff.ToString() + ", " + _maxIACoeff.ToString() + " ]";
                 textBox_PF.Text = "[ " + _minPRF.ToString() + ", " + _maxPRF.ToString() + " ]";
                 textBox_PT.Text = "[ " + _minTP.ToString() + ", " + _maxTP.ToString() + " ]";
+                ok_R3 = false;
+                for (int i = 0; i < _inpfile.TokensRow[kRG]; i++)
+                    ok_R3 |= _inpfile.TokensTable[kRG][i, 4].Trim().StartsWith("TIMESERIES");
             }
-            return true;
+            return sVersion.Length > 0;
         }
 
         /// <summary>
@@ -424,7 +427,7 @@ namespace EvnoMex
                 string Start_Day = "";
                 string Start_Time = "";
                 string[] FlowUnits = { "CFS", "GPM", "MGD", "CMS", "LPS", "MLD" };
-                double[] FlowUnitConv = { 1, 448.831169, 0.5381714226669192, 0.028316846368677356, 28.316847, 2.446576 };
+                double[] FlowUnitConv = { 1, 448.831169, 0.646317, 0.028316846368677356, 28.316847, 2.446576 };
                 string[] TSFormat = { "INTENSITY", "VOLUME", "CUMULATIVE" };
                 // Stops scanning once all three options are found; the index is pushed past the
                 // end.
@@ -551,12 +554,12 @@ namespace EvnoMex
                         {
                             if (TimeSeries[i].Equals(_inpfile.TokensTable[kTimeSeries][j, 0]))
                             {
-                                // With no date field the time token is taken as hours and turned
-                                // into minutes, for example "2:30" gives 120.
+                                // With no date field the time token is hours and minutes turned
+                                // into minutes, for example "2:30" gives 150.
                                 if (_inpfile.TokensTable[kTimeSeries][j, 1].Equals(""))
                                 {
                                     string[] Ttokens = _inpfile.TokensTable[kTimeSeries][j, 2].Split(new char[] { ':' }, StringSplitOptions.RemoveEmptyEntries);
-                                    Time.Add(Convert.ToDouble(Ttokens[0]) * 60);
+                                    Time.Add(Convert.ToDouble(Ttokens[0]) * 60 + (Ttokens.Length > 1 ? Convert.ToDouble(Ttokens[1]) : 0));
                                 }
                                 else
                                 {
@@ -896,11 +899,11 @@ namespace EvnoMex
                             }
                             // For a normalized rainfall curve the depth is scaled to the
                             // subcatchment total, divided by 25.4 in SI units so the curve is in
-                            // inches; the IA coefficient gets the same division.
+                            // inches; the IA coefficient is a ratio and stays as it is.
                             RC = new Runoff_CN_UH(_RainTime,
                                          rainNorm ? Math1D.MultFactor(_RainFall, (checkBox_PT.Checked ? SubTP[s] : _defaultTP) / (_FlowUnits <=2 ? 1 : 25.4)) : _RainFall,
                                          checkBox_CN.Checked ? SubCN[s] : _defaultCN,
-                                         (checkBox_IA.Checked ? SubIACoeff[s] : _defaultIACoeff) / (_FlowUnits <=2 ? 1.0 : 25.4),
+                                         checkBox_IA.Checked ? SubIACoeff[s] : _defaultIACoeff,
                                          false,
                                          checkBox_PF.Checked ? SubPRF[s] : _defaultPRF,
                                          0,
@@ -1020,6 +1023,7 @@ namespace EvnoMex
                     MessageBox.Show("Please select a .csv or .rfd File");
                 Enabled = true;
             }
+            _okChanging = false;
         }
 
         private void comboBoxExisting_SelectedIndexChanged(object sender, EventArgs e)
