@@ -602,11 +602,11 @@ namespace EvnoMex
                 }
 
 
-                ScottPlot.Plot plt = new ScottPlot.Plot(600, 400);
-                plt.PlotScatter(Xo, Zo, null, 1, 5, "Original");
-                plt.PlotScatter(Xt, Zt, null, 1, 5, "Trapezoid");
-                plt.PlotScatter(Xn, Zn, null, 1, 5, "Modified");
-                plt.Legend();
+                ScottPlot.Plot plt = new ScottPlot.Plot();
+                plt.Add.Scatter(Xo, Zo).LegendText = "Original";
+                plt.Add.Scatter(Xt, Zt).LegendText = "Trapezoid";
+                plt.Add.Scatter(Xn, Zn).LegendText = "Modified";
+                plt.ShowLegend();
                 plt.XLabel("X");
                 plt.YLabel("Z");
                 string fn = "PD_Plot.png";
@@ -615,7 +615,7 @@ namespace EvnoMex
                 if (PlotBox.Image != null)
                     PlotBox.Image.Dispose();
                 GC.Collect();
-                plt.SaveFig(fn);
+                plt.SavePng(fn, 600, 400);
                 PlotBox.Image = new System.Drawing.Bitmap(fn);
 
                 tabControl_XS.SelectedIndex = 1;
