@@ -59,6 +59,8 @@ namespace EvnoMex
             #region OVH Version
             UriBase = "http://usage-tracking.example/api/";
             #endregion
+            // The programs' configuration may point the service at another address.
+            UriBase = System.Configuration.ConfigurationManager.AppSettings["UsageTrackingUri"] ?? UriBase;
 
             // The pending CSV is replayed before this instance looks up its own IDs. The replay
             // changes macAddress, toolName, daysSince2015 and nExecutions and restores only the
@@ -814,7 +816,7 @@ namespace EvnoMex
         /// Finds the array position that holds DBIndex. It starts the scan at DBIndex-1, assuming
         /// IDs are mostly consecutive from 1, and then walks forward or back. The array must be
         /// sorted ascending. Returns -1 if the ID is not found. For example, ID 5 in {1,2,4,5}
-        /// starts at position 3 and returns 3.
+        /// starts at position 3 and returns 3, and ID 3 returns -1.
         /// </summary>
         private int GetArrayIndexFromDatabaseIndex(int DBIndex, int[] DBIndexArray)
         {
@@ -828,7 +830,7 @@ namespace EvnoMex
             if (i >= DBIndexArray.Length) i = -1;
             else while (i >= 0 && DBIndexArray[i] > DBIndex)
                     i--;
-            if (i < 0) i = -1;
+            if (i < 0 || DBIndexArray[i] != DBIndex) i = -1;
             return i;
         }
         private int GetArrayIndexFromDatabaseIndexToolID(int DBIndex, int[] DBIndexArray)
