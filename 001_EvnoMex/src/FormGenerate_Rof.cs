@@ -614,16 +614,6 @@ namespace EvnoMex
                     }
                 }
 
-                checkBox_TC.Checked = true;
-                checkBox_CN.Checked = true;
-                checkBox_IA.Checked = true;
-                checkBox_PF.Checked = true;
-                checkBox_PT.Checked = true;
-                textBox_TC.Text = "[ " + _minTC.ToString() + ", " + _maxTC.ToString() + " ]";
-                textBox_CN.Text = "[ " + _minCN.ToString() + ", " + _maxCN.ToString() + " ]";
-                textBox_IA.Text = "[ " + _minIACoeff.ToString() + ", " + _maxIACoeff.ToString() + " ]";
-                textBox_PF.Text = "[ " + _minPRF.ToString() + ", " + _maxPRF.ToString() + " ]";
-                textBox_PT.Text = "[ " + _minTP.ToString() + ", " + _maxTP.ToString() + " ]";
 
                 #endregion
             }
@@ -785,11 +775,11 @@ namespace EvnoMex
                     _logfile.WriteLine("Generate text (*.dat) version of the rof file values");
                 if (checkBoxReport.Checked)
                     _logfile.WriteLine("Generate detailed calculation report by subbasins");
-                _logfile.WriteLine((checkBox_TC.Checked ? "Uniform " : ".inp ") + "Time of Concentration");
-                _logfile.WriteLine((checkBox_CN.Checked ? "Uniform " : ".inp ") + "Curve Number");
-                _logfile.WriteLine((checkBox_IA.Checked ? "Uniform " : ".inp ") + "Initial Abstration Coeff");
-                _logfile.WriteLine((checkBox_PF.Checked ? "Uniform " : ".inp ") + "Peak Rate Factor");
-                _logfile.WriteLine((checkBox_PT.Checked ? "Uniform " : ".inp ") + "Total Precipitation");
+                _logfile.WriteLine((checkBox_TC.Checked ? ".inp " : "Uniform ") + "Time of Concentration");
+                _logfile.WriteLine((checkBox_CN.Checked ? ".inp " : "Uniform ") + "Curve Number");
+                _logfile.WriteLine((checkBox_IA.Checked ? ".inp " : "Uniform ") + "Initial Abstration Coeff");
+                _logfile.WriteLine((checkBox_PF.Checked ? ".inp " : "Uniform ") + "Peak Rate Factor");
+                _logfile.WriteLine((checkBox_PT.Checked ? ".inp " : "Uniform ") + "Total Precipitation");
 
                 // the Main Event:
                 double[][] Rof = new double[_nSubs][];
