@@ -101,6 +101,9 @@ namespace EvnoMex
                 checkBoxDat.Checked = true;
                 checkBoxReport.Checked = true;
                 buttonGenerateRof_Click(null, null);
+                // Close disposes a form that has no window yet without FormClosing, so its work is
+                // done here.
+                FormGenerate_Rof_FormClosing(null, null);
                 this.Close();
             }
         }
@@ -310,8 +313,9 @@ namespace EvnoMex
 
         /// <summary>
         /// Scans each subcatchment description only for the min and max of TC, CN, IA coefficient,
-        /// PRF and total precipitation shown on the Parameters tab, and whether a rain gage has a
-        /// TIMESERIES source. Returns whether the version check recognised the file.
+        /// PRF and total precipitation shown on the Parameters tab, and whether every rain gage that
+        /// a subcatchment uses has a TIMESERIES source. Returns whether the version check recognised
+        /// the file.
         /// </summary>
         private bool ReadInp0(string filePath, string fileName, out string sMessages)
         {
@@ -390,9 +394,14 @@ namespace EvnoMex
                 textBox_IA.Text = "[ " + _minIACoeff.ToString() + ", " + _maxIACoeff.ToString() + " ]";
                 textBox_PF.Text = "[ " + _minPRF.ToString() + ", " + _maxPRF.ToString() + " ]";
                 textBox_PT.Text = "[ " + _minTP.ToString() + ", " + _maxTP.ToString() + " ]";
-                ok_R3 = false;
+                ok_R3 = true;
                 for (int i = 0; i < _inpfile.TokensRow[kRG]; i++)
-                    ok_R3 |= _inpfile.TokensTable[kRG][i, 4].Trim().StartsWith("TIMESERIES");
+                    for (int j = 0; j < _nSubs; j++)
+                        if (_inpfile.TokensTable[kSubs][j, 1].Equals(_inpfile.TokensTable[kRG][i, 0]))
+                            ok_R3 &= _inpfile.TokensTable[kRG][i, 4].Trim().StartsWith("TIMESERIES");
+                // A gage curve chosen for an earlier file is checked again for this one.
+                if (_RainSource == 2)
+                    loadRainTimeSeries();
             }
             return sVersion.Length > 0;
         }
@@ -485,9 +494,11 @@ namespace EvnoMex
                     // Area is turned to square feet in US units (43560 per acre) and to square
                     // feet from hectares in SI (107639 per hectare).
                     SubArea[i] = Convert.ToDouble(_inpfile.TokensTable[kSubs][i, 3]) * (_FlowUnits <=2 ? 43560 : 107639);
+                    // Gages lists distinct gage names in first-seen order; each subcatchment
+                    // stores its gage position.
+                    SubRain[i] = Gages.IndexOf(_inpfile.TokensTable[kSubs][i, 1]);
                     string[] T = _inpfile.TokensTableDesc[kSubs][i];
-                    // Without a description the parameters keep 0 and the gage index is not set,
-                    // so SubRain stays 0 for that row.
+                    // Without a description the parameters keep 0.
                     if (T == null)
                         continue;
                     string[] subDesc = T[0].Split(new char[] { ',', '=' });
@@ -502,10 +513,8 @@ namespace EvnoMex
                     }
                     catch
                     {
+                        _logfile.WriteLine("Subcatchment " + SubNames[i] + ": TC, CN, IA, PRF or TP not read from its description.");
                     }
-                    // Gages lists distinct gage names in first-seen order; each subcatchment
-                    // stores its gage position.
-                    SubRain[i] = Gages.IndexOf(_inpfile.TokensTable[kSubs][i, 1]);
                     toolStripProgressBar1.Value++;
                     Application.DoEvents();
                 }
@@ -518,7 +527,7 @@ namespace EvnoMex
                     {
                         int tindex = Gages.IndexOf(_inpfile.TokensTable[kRG][i, 0]);
                         // Only gages whose source is TIMESERIES are usable; the loop stops at the
-                        // first gage with another source.
+                        // first gage with another source, and no gage series is read.
                         string[] Source = _inpfile.TokensTable[kRG][i, 4].Trim().Split(' ');
                         if (Source[0].Equals("TIMESERIES"))
                         {
@@ -530,6 +539,7 @@ namespace EvnoMex
                         }
                         else
                         {
+                            ok_R3 = false;
                             break;
                         }
                     }
@@ -738,7 +748,7 @@ namespace EvnoMex
         {
             textBox_PT.Enabled = !checkBox_PT.Checked;
             if (textBox_PT.Enabled)
-                textBox_PT.Text = _defaultTP.ToString("F0");
+                textBox_PT.Text = _defaultTP.ToString();
             else
                 textBox_PT.Text = "[ " + _minTP.ToString() + ", " + _maxTP.ToString() + " ]";
         }
@@ -807,6 +817,7 @@ namespace EvnoMex
                             {
                                 _logfile.WriteLine("Process aborted by user");
                                 toolStripStatusLabel1.Text = "Process aborted by user";
+                                tabControl1.Enabled = true;
                                 return;
                             }
                             next = dr.ReadLine().Trim();
@@ -831,12 +842,13 @@ namespace EvnoMex
                                 else if (tokens.Length == 2)
                                 {
                                     float t, fld;
-                                    if (float.TryParse(tokens[0], out t) && float.TryParse(tokens[1], out fld))
+                                    if (float.TryParse(tokens[0], out t) && float.TryParse(tokens[1], out fld) && t > 0)
                                     {
                                         // A .dat time t lands in slot t/_Ots - 1, so the first
                                         // sample at t = _Ots fills slot 0; with _Ots = 5 and t =
-                                        // 15 the value goes to slot 2. This relies on _Ots and
-                                        // _nOts set by ReadDatFile0 from the same file.
+                                        // 15 the value goes to slot 2. A sample at time 0 has no
+                                        // slot. This relies on _Ots and _nOts set by ReadDatFile0
+                                        // from the same file.
                                         tmp[(int)(t / _Ots - 1)] = fld;
                                     }
                                 }
@@ -873,6 +885,7 @@ namespace EvnoMex
                         {
                             _logfile.WriteLine("Process aborted by user");
                             toolStripStatusLabel1.Text = "Process aborted by user";
+                            tabControl1.Enabled = true;
                             return;
                         }
                         // Without full functionality only subcatchment 0 is computed; every later
@@ -1036,6 +1049,7 @@ namespace EvnoMex
             {
                 groupBoxExisting.Enabled = true;
                 groupBoxFile.Enabled = false;
+                comboBoxExisting_SelectedIndexChanged(sender, e);
             }
             else
             {
@@ -1144,6 +1158,7 @@ namespace EvnoMex
             }
             else if (_RainSource == 3)  // Custom RFD
             {
+                StreamReader _Freader = null;
                 try
                 {
                     string line = "";
@@ -1155,7 +1170,7 @@ namespace EvnoMex
                     totRain = 0;
 
                     double old_rain = 0;
-                    StreamReader _Freader = new StreamReader(Path.Combine(comboBoxRainFile.Text,
+                    _Freader = new StreamReader(Path.Combine(comboBoxRainFile.Text,
                       textBoxRainFile.Text));
 
                     // The second line gives the unit and the step in its first and third
@@ -1195,6 +1210,7 @@ namespace EvnoMex
                             }
                         }
                     }
+                    _Freader.Close();
                     _RainTime = _Rainfall_Time.ToArray();
                     _RainFall = _Rainfall.ToArray();
                     if (!ok_incrInOrder)
@@ -1223,6 +1239,7 @@ namespace EvnoMex
                 }
                 catch (Exception)
                 {
+                    _Freader?.Close();
                     MessageBox.Show("Please enter a valid ICPR .rfd file.");
                     textBoxRainFile.Text = "";
                     toolStripStatusLabel1.Text = "...";
@@ -1253,6 +1270,7 @@ namespace EvnoMex
                     }
                     catch (Exception)
                     {
+                        _Freader.Close();
                         System.Windows.Forms.MessageBox.Show("Error Reading Csv. Your data has a header");
                         toolStripStatusLabel1.Text = "...";
                         textBoxRainFile.Text = "";
@@ -1285,6 +1303,7 @@ namespace EvnoMex
                             }
                             catch (Exception)
                             {
+                                _Freader.Close();
                                 System.Windows.Forms.MessageBox.Show("Error Reading Csv. Incorrect Format for Time.\r\nTime should be in minutes.");
                                 toolStripStatusLabel1.Text = "...";
                                 textBoxRainFile.Text = "";
@@ -1296,6 +1315,7 @@ namespace EvnoMex
                             }
                             catch (Exception)
                             {
+                                _Freader.Close();
                                 System.Windows.Forms.MessageBox.Show("Error Reading Csv. Incorrect Format for Rainfall");
                                 toolStripStatusLabel1.Text = "...";
                                 textBoxRainFile.Text = "";
@@ -1310,12 +1330,14 @@ namespace EvnoMex
                     }
                     catch (Exception)
                     {
+                        _Freader.Close();
                         System.Windows.Forms.MessageBox.Show("Error Reading Csv. Incorrect Format for Data");
                         toolStripStatusLabel1.Text = "...";
                         textBoxRainFile.Text = "";
                         return;
                     }
                 }
+                _Freader.Close();
                 _RainTime = _Rainfall_Time.ToArray();
                 _RainFall = _Rainfall.ToArray();
                 if (!ok_incrInOrder)
@@ -1406,12 +1428,12 @@ namespace EvnoMex
             catch (FormatException)
             {
                 System.Windows.Forms.MessageBox.Show("Please enter a number");
-                input.Text = defaultval.ToString("F0");
+                input.Text = defaultval.ToString();
             }
             catch (OverflowException)
             {
                 MessageBox.Show("Please enter a valid number. The number you enter exceeds either the Max Value or Min Value");
-                input.Text = defaultval.ToString("F0");
+                input.Text = defaultval.ToString();
             }
         }
 

@@ -451,14 +451,14 @@ namespace EvnoMex
                     // gives column 2 and PRF 100 gives column 7. The file path is relative to the
                     // working directory.
                     int i1 = 9 - PRFin / 50;
-                    ReadCsvFile("Gamma350-100.csv", 1, i1, out t, out q);
+                    if (!ReadCsvFile("Gamma350-100.csv", 1, i1, out t, out q)) return false;
                 }
                 else if (400 <= PRFin && PRFin <= 600)
                 {
                     // For example, PRF 600 gives column 2 and PRF 400 gives column 6 of
                     // Gamma600-400.csv.
                     int i1 = 14 - PRFin / 50;
-                    ReadCsvFile("Gamma600-400.csv", 1, i1, out t, out q);
+                    if (!ReadCsvFile("Gamma600-400.csv", 1, i1, out t, out q)) return false;
                 }
                 else return false;
                 i = q.Length - 1;
@@ -539,9 +539,10 @@ namespace EvnoMex
         /// </summary>
         public static bool ReadCsvFile(string FN, int C1, int C2, out double[] V1, out double[] V2)
         {
+            StreamReader sr = null;
             try
             {
-                StreamReader sr = new StreamReader(FN);
+                sr = new StreamReader(FN);
                 List<double> lV1 = new List<double>();
                 List<double> lV2 = new List<double>();
                 while (!sr.EndOfStream)
@@ -558,6 +559,7 @@ namespace EvnoMex
             }
             catch
             {
+                sr?.Close();
                 V1 = new double[0];
                 V2 = new double[0];
                 return false;

@@ -50,6 +50,9 @@ namespace EvnoMex
                 numericUpDown_Xoffset.Value = (decimal)64;
                 button_Recalculate_Click(null, null);
                 OutputResults(args[0]);
+                // Close disposes a form that has no window yet without FormClosing, so its work is
+                // done here.
+                FormModify_XSections_FormClosing(null, null);
                 this.Close();
             }
         }

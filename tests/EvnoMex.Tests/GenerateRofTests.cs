@@ -103,10 +103,17 @@ TS1          1:00 0
         [Fact]
         public void CommandLineWritesRofDatAndReportAndTheDatGivesTheSameRof()
         {
+            // Usage not sent waits in the user's configuration folder, which Mono takes from
+            // XDG_CONFIG_HOME; an empty one keeps earlier sessions out of the service.
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", TestFiles.NewFolder());
             string folder = TestFiles.NewFolder();
 
-            new FormGenerate_Rof(new[] { WriteInp(folder) });
+            using (new UsageService(UsageTrackingTests.Port))
+            {
+                new FormGenerate_Rof(new[] { WriteInp(folder) });
 
+                Assert.Equal(1, Assert.Single(UsageTrackingTests.GetToolsUsage()).executed);
+            }
             float[] first = ReadRof(Path.Combine(folder, "model.rof"), 0, out int[] header);
             Assert.Equal(new[] { 2, 0, 0, first.Length }, header);
             Assert.Equal(Excess(5, 80, 0.2), Depth(first, Acres10), 3);
@@ -119,6 +126,11 @@ TS1          1:00 0
 
             Assert.Equal(first, ReadRof(Path.Combine(folder, "model_hydrog.rof"), 0, out header));
             Assert.Equal(new[] { 1, 0, 0, first.Length }, header);
+
+            // A hydrograph that starts at time zero: the flows after it fill the steps.
+            File.WriteAllText(Path.Combine(folder, "zero.dat"), "Hydrographs from another program\nS1\n0 0\n10 1.5\n20 3\n30 0\n");
+            new FormGenerate_Rof(new[] { Path.Combine(folder, "zero.dat") });
+            Assert.Equal(new float[] { 1.5f, 3, 0 }, ReadRof(Path.Combine(folder, "zero.rof"), 0, out header));
         }
 
         [Fact]
@@ -159,6 +171,26 @@ TS1          1:00 0
         }
 
         [Fact]
+        public void GageOfAnotherSourceRefusesTheGageCurveAndKeepsTheDefault()
+        {
+            string folder = TestFiles.NewFolder();
+            using (FormGenerate_Rof form = OpenInp(folder))
+            {
+                ComboBox existing = TestFiles.Get<ComboBox>(form, "comboBoxExisting");
+                existing.SelectedIndex = 2;
+                File.WriteAllText(Path.Combine(folder, "mixed.inp"), Inp.Replace("RG1     INTENSITY 0:15     1.0 TIMESERIES TS1",
+                    "RG1     INTENSITY 0:15     1.0 TIMESERIES TS1\nRG2     INTENSITY 0:15     1.0 FILE rain.dat RG2 IN").Replace("S2      RG1", "S2      RG2"));
+                TestFiles.Set(form, "_okChanging", true);
+                TestFiles.AnswerMessageBoxes(() => TestFiles.Call(form, "button_FileInp_Click", Path.Combine(folder, "mixed.inp")));
+
+                Assert.False(TestFiles.Get<bool>(form, "ok_R3"));
+                Assert.Equal(0, existing.SelectedIndex);
+                TestFiles.Call(form, "buttonGenerateRof_Click", null, null);
+                Assert.Equal(Excess(5, 80, 0.2), Depth(ReadRof(Path.Combine(folder, "mixed.rof"), 0, out _), Acres10), 3);
+            }
+        }
+
+        [Fact]
         public void CsvRainFileIsUsed()
         {
             string folder = TestFiles.NewFolder();
@@ -174,6 +206,19 @@ TS1          1:00 0
                 float[] runoff = ReadRof(Path.Combine(folder, "model.rof"), 0, out int[] header);
                 Assert.Equal(Excess(5, 80, 0.2), Depth(runoff, Acres10), 2);
                 Assert.True(header[3] < 40);
+
+                // A curve that does not end at 1 gives the total rain, 2.5 in.
+                File.WriteAllText(Path.Combine(folder, "rain.csv"), "0,0\n60,1.25\n120,2.5\n");
+                TestFiles.AnswerMessageBoxes(() => TestFiles.Call(form, "loadRainTimeSeries"));
+                File.Delete(Path.Combine(folder, "model.rof"));
+                TestFiles.Call(form, "buttonGenerateRof_Click", null, null);
+                Assert.Equal(Excess(2.5, 80, 0.2), Depth(ReadRof(Path.Combine(folder, "model.rof"), 0, out header), Acres10), 2);
+
+                // Back to the built-in curves, the one chosen is used again.
+                TestFiles.Get<RadioButton>(form, "radioButtonFile").Checked = true;
+                TestFiles.Get<RadioButton>(form, "radioButtonExisting").Checked = true;
+                Runoff_CN_UH.SCSFLM(1, out double[] scsTime, out _);
+                Assert.Equal(scsTime, TestFiles.Get<double[]>(form, "_RainTime"));
             }
         }
 
@@ -185,10 +230,16 @@ TS1          1:00 0
             {
                 TestFiles.Get<CheckBox>(form, "checkBox_CN").Checked = false;
                 Assert.Equal("90", TestFiles.Get<TextBox>(form, "textBox_CN").Text);
+                // A mistyped IA coefficient keeps the one typed before.
+                TestFiles.Get<CheckBox>(form, "checkBox_IA").Checked = false;
+                TextBox ia = TestFiles.Get<TextBox>(form, "textBox_IA");
+                ia.Text = "0.25";
+                TestFiles.AnswerMessageBoxes(() => ia.Text = "0.2x");
+                Assert.Equal("0.25", ia.Text);
 
                 TestFiles.Call(form, "buttonGenerateRof_Click", null, null);
 
-                Assert.Equal(Excess(5, 90, 0.2), Depth(ReadRof(Path.Combine(folder, "model.rof"), 0, out _), Acres10), 3);
+                Assert.Equal(Excess(5, 90, 0.25), Depth(ReadRof(Path.Combine(folder, "model.rof"), 0, out _), Acres10), 3);
             }
         }
 
@@ -246,6 +297,18 @@ TS1          1:00 0
             Runoff_CN_UH.GetGammaUnitHydrographFromPeakRateFactor(400, 10, out double[] tGamma, out double[] qGamma);
             Assert.Equal(1.0, qUH[Array.IndexOf(tUH, 1.0)]);
             Assert.Equal(qGamma[5], qUH[5], 4);
+
+            // Without its table beside the program the Gamma hydrograph is refused.
+            string current = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = TestFiles.NewFolder();
+            try
+            {
+                Assert.False(Runoff_CN_UH.GetGammaUnitHydrographFromPeakRateFactor(400, out tUH, out qUH));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = current;
+            }
         }
 
         [Fact]

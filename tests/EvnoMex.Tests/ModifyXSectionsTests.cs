@@ -37,10 +37,17 @@ namespace EvnoMex
         [Fact]
         public void CommandLineWritesTheCutSection()
         {
+            // Usage not sent waits in the user's configuration folder, which Mono takes from
+            // XDG_CONFIG_HOME; an empty one keeps earlier sessions out of the service.
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", TestFiles.NewFolder());
             string file = Path.Combine(TestFiles.NewFolder(), "section.csv");
 
-            new FormModify_XSections(new[] { file });
+            using (new UsageService(UsageTrackingTests.Port))
+            {
+                new FormModify_XSections(new[] { file });
 
+                Assert.Equal(1, Assert.Single(UsageTrackingTests.GetToolsUsage()).executed);
+            }
             Assert.Equal(new[] { "-5,10.41", "0,9.71", "6,8.84", "13,5.61", "14,5.23", "35.101,2.659", "44,-0.9", "84,-0.9",
                 "95.693,3.777", "105,5.15", "106,6.33", "112,7.76", "122,8.87", "160,9.5" }, File.ReadAllLines(file));
         }

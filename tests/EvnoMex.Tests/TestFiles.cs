@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 // The forms share the message loop and the usage service stand-in's port, so tests run one at a time.
@@ -30,6 +31,23 @@ namespace EvnoMex
         public static void Set(object o, string name, object value)
         {
             o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(o, value);
+        }
+
+        /// <summary>
+        /// Runs the action and closes each message box it shows, as a user pressing its button would.
+        /// </summary>
+        public static void AnswerMessageBoxes(Action action)
+        {
+            using (Timer timer = new Timer() { Interval = 100 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                        form.Close();
+                };
+                timer.Start();
+                action();
+            }
         }
 
         /// <summary>

@@ -12,10 +12,10 @@ namespace EvnoMex
     /// </summary>
     public class UsageTrackingTests
     {
-        private const int Port = 5091;
+        internal const int Port = 5091;
         private const string Api = "http://localhost:5091/api/";
 
-        private static ToolUsage[] GetToolsUsage()
+        internal static ToolUsage[] GetToolsUsage()
         {
             using (HttpClient client = new HttpClient())
                 return client.GetAsync(Api + "toolsusage").Result.Content.ReadAsAsync<ToolUsage[]>().Result;
