@@ -328,8 +328,8 @@ namespace EvnoMex
             {
                 using (var aclient = new HttpClient())
                 {
-                    // The body uses the instance's toolName field, not the ToolName parameter.
-                    Tools tools = new Tools() { name = toolName, date = newDate };
+                    // The body names the tool given by ToolName.
+                    Tools tools = new Tools() { name = ToolName, date = newDate };
 
                     aclient.BaseAddress = new Uri(UriBase);
                     var response = aclient.PutAsJsonAsync("tools", tools);
@@ -851,9 +851,11 @@ namespace EvnoMex
 
         public bool UpdateBuildNumber()
         {
-            // The .swidtag is read from a fixed local path. This throws if no file is found,
-            // because index 0 is read unguarded outside the try block.
-            string[] fileEntries = Directory.GetFiles(@"L:\VS2019\GartenixToolBox\Setup_GartenixToolBox", "*.swidtag");
+            // The .swidtag is read from a fixed local path; without that folder or a file in it
+            // nothing is sent.
+            string setupDir = @"L:\VS2019\GartenixToolBox\Setup_GartenixToolBox";
+            string[] fileEntries = Directory.Exists(setupDir) ? Directory.GetFiles(setupDir, "*.swidtag") : new string[0];
+            if (fileEntries.Length == 0) return false;
             string[] lines = System.IO.File.ReadAllLines(fileEntries[0]);
 
             int i = 0;

@@ -138,10 +138,15 @@ namespace EvnoMex
             {
                 UsageTracking ut = new UsageTracking("00AA11BB22CC", "Generate_ROF", TestFiles.NewFolder());
 
+                client.PostAsJsonAsync(Api + "tools", new Tools() { name = "Modify_XSections", date = new DateTime(2020, 1, 1) }).Wait();
+
                 Assert.True(ut.UpdateToolDateTime(new DateTime(2026, 12, 1), "Generate_ROF"));
+                Assert.True(ut.UpdateToolDateTime(new DateTime(2026, 12, 2), "Modify_XSections"));
 
                 Tools tool = client.GetAsync(Api + "tools/Generate_ROF").Result.Content.ReadAsAsync<Tools>().Result;
                 Assert.Equal(new DateTime(2026, 12, 1), tool.date);
+                tool = client.GetAsync(Api + "tools/Modify_XSections").Result.Content.ReadAsAsync<Tools>().Result;
+                Assert.Equal(new DateTime(2026, 12, 2), tool.date);
             }
         }
     }
