@@ -1,4 +1,4 @@
-// Stand-in for the usage web service that UsageTracking (003_EvnoMex) calls; the real service is
+// Stand-in for the usage web service that UsageTracking (EvnoMexCommons) calls; the real service is
 // not part of this source. It keeps its tables in memory and answers, in JSON, exactly the calls
 // that UsageTracking makes: GET/PUT Build; GET macaddress, GET macaddress/{address}, POST
 // macaddress; GET tools, GET tools/{name}, POST tools, PUT tools; GET toolsusage, POST toolsusage.
