@@ -6,10 +6,10 @@ namespace EvnoMex
     {
         private System.ComponentModel.IContainer components = null;
 
-        private Label label_PathGeom;
+        private Label label_PathInp;
         private TextBox textBox_NameInp;
         private Button button_FileInp;
-        private Label label_NameGeom;
+        private Label label_NameInp;
         private MenuStrip menuStrip1;
         private ToolStripMenuItem aboutToolStripMenuItem;
         private OpenFileDialog openFileDialog_InpFile;
@@ -17,10 +17,10 @@ namespace EvnoMex
         private ToolStripProgressBar toolStripProgressBar1;
         private ToolStripStatusLabel toolStripStatusLabel1;
         private TabControl tabControl1;
-        private TabPage tabPage_GeometryFile;
-        private TabPage tabPage_Options;
+        private TabPage tabPage_InpFile;
+        private TabPage tabPage_Rain;
         private GroupBox groupBoxRainData;
-        private TabPage tabPage_Branches;
+        private TabPage tabPage_Parameters;
         private ComboBox comboBox_PathInp;
         private CheckBox checkBox_PT;
         private CheckBox checkBox_PF;
@@ -44,7 +44,7 @@ namespace EvnoMex
         private GroupBox groupBox3;
         private TextBox textBoxRainFile;
         private ComboBox comboBoxRainFile;
-        private Label label1RainFilePath;
+        private Label labelRainFilePath;
         private Button buttonRainFile;
         private Label labelRainFileName;
         private OpenFileDialog openFileDialog_RainFile;

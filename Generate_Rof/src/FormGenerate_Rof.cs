@@ -97,7 +97,7 @@ namespace EvnoMex
                 // Keeps the path combo handlers from reopening a file dialog while the path list
                 // is refreshed.
                 _okChanging = true;
-                button_FileInp_Click(args[0]);
+                LoadInputFile(args[0]);
                 checkBoxDat.Checked = true;
                 checkBoxReport.Checked = true;
                 buttonGenerateRof_Click(null, null);
@@ -117,9 +117,9 @@ namespace EvnoMex
 
         private void updateComboBox_InpPath(string filePath)
         {
-            string[] testrange = _pathList.updatePathList(filePath);
+            string[] paths = _pathList.updatePathList(filePath);
             // An empty path list means the folder does not exist, so the combo is simply emptied.
-            if (testrange.Length > 0)
+            if (paths.Length > 0)
             {   // this one protects against a nonexistent file path.
                 string currentText = "";
                 if (textBox_NameInp.Text.Length == 0)
@@ -140,8 +140,8 @@ namespace EvnoMex
 
         private void updateComboBox_RainPath(string filePath)
         {
-            string[] testrange = _pathList.updatePathList(filePath);
-            if (testrange.Length > 0)
+            string[] paths = _pathList.updatePathList(filePath);
+            if (paths.Length > 0)
             {   // this one protects against a nonexistent file path.
                 string currentText = "";
                 if (textBoxRainFile.Text.Length == 0)
@@ -238,7 +238,7 @@ namespace EvnoMex
                 groupBox1.Enabled = false;
                 groupBox2.Enabled = false;
                 buttonGenerateRof.Enabled = false;
-                button_FileInp_Click(openFileDialog_InpFile.FileName);
+                LoadInputFile(openFileDialog_InpFile.FileName);
             }
             _okChanging = false;
             groupBox1.Enabled = true;
@@ -250,7 +250,7 @@ namespace EvnoMex
         /// <summary>
         /// Loads an .inp or .dat by its full path; the extension alone picks the reader.
         /// </summary>
-        private void button_FileInp_Click(string PathFileName)
+        private void LoadInputFile(string PathFileName)
         {
             textBox_NameInp.Text = Path.GetFileName(PathFileName);
             string filePath = Path.GetDirectoryName(PathFileName);
@@ -285,8 +285,8 @@ namespace EvnoMex
                     // A .dat file already holds hydrographs, so the output options, parameter and
                     // rain pages are switched off.
                     groupBox1.Visible = false;
-                    tabPage_Branches.Enabled = false;
-                    tabPage_Options.Enabled = false;
+                    tabPage_Parameters.Enabled = false;
+                    tabPage_Rain.Enabled = false;
                 }
             }
             else
@@ -297,8 +297,8 @@ namespace EvnoMex
                 {
                     message = "SWMM5 Input read sucessfully.";
                     groupBox1.Visible = true;
-                    tabPage_Branches.Enabled = true;
-                    tabPage_Options.Enabled = true;
+                    tabPage_Parameters.Enabled = true;
+                    tabPage_Rain.Enabled = true;
 
                 }
             }
@@ -638,19 +638,16 @@ namespace EvnoMex
         private bool ReadDatFile0(string filePath, string fileName, out string sMessages)
         {
             sMessages = "";
-            float delta = 0;
+            float previousTime = 0;
             using (StreamReader dr = new StreamReader(Path.Combine(filePath, fileName)))
             {
                 string next;
-                string lastLine = "";
                 char[] delim = { ' ', '\t', ',' };
                 int lineCount = 0;
                 int pointCount = 0;
-                int lNumber = 0;
                 int _lNum = 1; //1=expect header, 2=expect subcatchment name, 3=expect time series
                 float maxTime = 0;
                 float minDelta = float.MaxValue;
-                float y1 = 0;
                 _nSubs = 0;
                 while (dr.Peek() >= 0)
                 {
@@ -670,12 +667,11 @@ namespace EvnoMex
                                 sMessages = "Line not parsed: " + next; //unexpected line in the middle of the file
                                 return false;
                             }
-                            lNumber = 1;
                             lineCount++;
                         }
                         else if (tokens.Length == 1)
                         {
-                            lNumber = 2; //this is a subbasin ID
+                            //this is a subbasin ID
                             _nSubs++;
                             pointCount = 0;
                         }
@@ -684,18 +680,16 @@ namespace EvnoMex
                             float t, fld;
                             if (float.TryParse(tokens[0], out t) && float.TryParse(tokens[1], out fld))
                             {
-                                lNumber = 3;
                                 if (t > maxTime)
                                     maxTime = t;
-                                // delta holds the previous time, so minDelta is the smallest step
+                                // previousTime makes minDelta the smallest step
                                 // between consecutive points of the same subbasin; pointCount
                                 // resets at each name line so the gap across two subbasins is
                                 // never counted.
-                                if (pointCount > 0 && t - delta < minDelta)
-                                    minDelta = t - delta;
+                                if (pointCount > 0 && t - previousTime < minDelta)
+                                    minDelta = t - previousTime;
                                 pointCount++;
-                                delta = t;
-                                y1 = fld;
+                                previousTime = t;
                             }
                         }
                         else
@@ -774,7 +768,7 @@ namespace EvnoMex
             {
                 // The .rof file is written next to the input file with the same base name, so an
                 // existing one is checked before overwriting.
-                if (System.IO.File.Exists(System.IO.Path.Combine(comboBox_PathInp.Text, System.IO.Path.GetFileNameWithoutExtension(textBox_NameInp.Text) + ".rof")))
+                if (File.Exists(Path.Combine(comboBox_PathInp.Text, Path.GetFileNameWithoutExtension(textBox_NameInp.Text) + ".rof")))
                     if (MessageBox.Show("Runoff file exists. Would you like to Overwrite?", "Overwrite?",
                          MessageBoxButtons.YesNo) == DialogResult.No)
                         return;
@@ -800,15 +794,9 @@ namespace EvnoMex
                     using (StreamReader dr = new StreamReader(Path.Combine(comboBox_PathInp.Text, textBox_NameInp.Text)))
                     {
                         string next;
-                        string lastLine = "";
                         char[] delim = { ' ', '\t', ',' };
                         int lineCount = 0;
                         int _lNum = 1; //1=expect header, 2=expect subcatchment name, 3=expect time series
-                        int lNumber;
-                        float maxTime = 0;
-                        float minDelta = float.MaxValue;
-                        float y1 = 0;
-                        float y2 = 0;
 
                         int nSubs = -1;
                         while (dr.Peek() >= 0)
@@ -826,14 +814,13 @@ namespace EvnoMex
                                 string[] tokens = next.Split(delim, StringSplitOptions.RemoveEmptyEntries);
                                 if (_lNum == 1 && tokens.Length > 2) //could be these are start lines
                                 {
-                                    lNumber = 1;
                                     lineCount++;
                                 }
                                 else if (tokens.Length == 1)
                                 {
                                     if (nSubs != -1)
                                     {
-                                        Rof[nSubs] = System.Linq.Enumerable.ToArray(tmp);
+                                        Rof[nSubs] = tmp.ToArray();
                                         tmp = new double[_nOts];
                                     }
                                     nSubs++;
@@ -854,7 +841,7 @@ namespace EvnoMex
                                 }
                             }
                         }
-                        Rof[nSubs] = System.Linq.Enumerable.ToArray(tmp);
+                        Rof[nSubs] = tmp.ToArray();
                         tmp = new double[_nOts];
                     }
                 }
@@ -946,9 +933,9 @@ namespace EvnoMex
                     toolStripStatusLabel1.Text = "Writing Runoff File...";
                     Application.DoEvents();
                 }
-                // Only the .inp path passes a token-row count to SWMM5ROF; for a .dat input there
+                // Only the .inp path passes its pollutant count to SWMM5ROF; for a .dat input there
                 // is no _inpfile and 0 is passed.
-                int save_size = ok_Dat ? 0 : _inpfile.TokensRow[28];
+                int save_size = ok_Dat ? 0 : _inpfile.TokensRow[_inpfile.get_ktokens("[POLLUTANTS]")];
                 SWMM5ROF Rf = new SWMM5ROF(Path.Combine(comboBox_PathInp.Text,
                     Path.GetFileNameWithoutExtension(textBox_NameInp.Text) + ".rof"), _nSubs, save_size, this._FlowUnits, _nOts);
                 // _Ots is in minutes here; the rof writer receives seconds, for example 10 minutes
@@ -1145,7 +1132,7 @@ namespace EvnoMex
                 // .inp read; otherwise the selection falls back to the first built-in curve.
                 if (!ok_R3)
                 {
-                    System.Windows.Forms.MessageBox.Show("Only Raingages with a Timeseries source can be used.\r\nSwapping to Default RainFall data.");
+                    MessageBox.Show("Only Raingages with a Timeseries source can be used.\r\nSwapping to Default RainFall data.");
                     textBoxRainFile.Text = "";
                     toolStripStatusLabel1.Text = "...";
                     comboBoxExisting.SelectedIndex = 0;
@@ -1158,34 +1145,34 @@ namespace EvnoMex
             }
             else if (_RainSource == 3)  // Custom RFD
             {
-                StreamReader _Freader = null;
+                StreamReader reader = null;
                 try
                 {
                     string line = "";
                     string[] tokens;
-                    List<double> _Rainfall = new List<double>();
-                    List<double> _Rainfall_Time = new List<double>();
+                    List<double> rainfall = new List<double>();
+                    List<double> rainfallTime = new List<double>();
                     bool ok_pc = true;
 
                     totRain = 0;
 
                     double old_rain = 0;
-                    _Freader = new StreamReader(Path.Combine(comboBoxRainFile.Text,
+                    reader = new StreamReader(Path.Combine(comboBoxRainFile.Text,
                       textBoxRainFile.Text));
 
                     // The second line gives the unit and the step in its first and third
                     // space-separated tokens; the other header lines are skipped.
-                    _Freader.ReadLine();
-                    line = _Freader.ReadLine();
+                    reader.ReadLine();
+                    line = reader.ReadLine();
                     tokens = line.Split(' ');
                     bool ok_in = tokens[0].Equals("IN");
                     int deltaT = Convert.ToInt32(tokens[2]);
                     int curIteration = 1;
-                    _Freader.ReadLine();
-                    _Freader.ReadLine();
-                    _Freader.ReadLine();
+                    reader.ReadLine();
+                    reader.ReadLine();
+                    reader.ReadLine();
 
-                    while ((line = _Freader.ReadLine()) != null)
+                    while ((line = reader.ReadLine()) != null)
                     {
                         tokens = line.Split(' ');
                         // The PC flag is taken from the first data line while the total is still
@@ -1196,13 +1183,13 @@ namespace EvnoMex
                         {
                             if (!tokens[i].Trim().Equals(""))
                             {
-                                _Rainfall_Time.Add(curIteration * deltaT);
+                                rainfallTime.Add(curIteration * deltaT);
                                 curIteration++;
                                 maxRain = Convert.ToDouble(tokens[i].Trim());
                                 // Depths in neither inches nor PC form are turned into inches.
                                 if (!ok_in && !ok_pc)
                                     maxRain /= 25.4;
-                                _Rainfall.Add(maxRain);
+                                rainfall.Add(maxRain);
                                 if (ok_incrInOrder)
                                     ok_incrInOrder = (old_rain <= maxRain);
                                 old_rain = maxRain;
@@ -1210,9 +1197,9 @@ namespace EvnoMex
                             }
                         }
                     }
-                    _Freader.Close();
-                    _RainTime = _Rainfall_Time.ToArray();
-                    _RainFall = _Rainfall.ToArray();
+                    reader.Close();
+                    _RainTime = rainfallTime.ToArray();
+                    _RainFall = rainfall.ToArray();
                     if (!ok_incrInOrder)
                     {
                         MessageBox.Show("Invalid cumulative time series.\r\nTime Series is not monotonically increasing", "Rainfall Data Conflict");
@@ -1239,7 +1226,7 @@ namespace EvnoMex
                 }
                 catch (Exception)
                 {
-                    _Freader?.Close();
+                    reader?.Close();
                     MessageBox.Show("Please enter a valid ICPR .rfd file.");
                     textBoxRainFile.Text = "";
                     toolStripStatusLabel1.Text = "...";
@@ -1249,10 +1236,10 @@ namespace EvnoMex
             else if (_RainSource == 4)  // Custom CSV
             {
                 string line = "";
-                StreamReader _Freader = new StreamReader(Path.Combine(comboBoxRainFile.Text,
+                StreamReader reader = new StreamReader(Path.Combine(comboBoxRainFile.Text,
                       textBoxRainFile.Text));
-                List<double> _Rainfall_Time = new List<double>();
-                List<double> _Rainfall = new List<double>();
+                List<double> rainfallTime = new List<double>();
+                List<double> rainfall = new List<double>();
 
                 totRain = 0;
 
@@ -1261,7 +1248,7 @@ namespace EvnoMex
                 bool incrInOrder;
                 // The first line is read only to confirm the second column is numeric, so a header
                 // row is rejected before the full read.
-                if ((line = _Freader.ReadLine()) != null)
+                if ((line = reader.ReadLine()) != null)
                 {
                     try
                     {
@@ -1270,19 +1257,19 @@ namespace EvnoMex
                     }
                     catch (Exception)
                     {
-                        _Freader.Close();
-                        System.Windows.Forms.MessageBox.Show("Error Reading Csv. Your data has a header");
+                        reader.Close();
+                        MessageBox.Show("Error Reading Csv. Your data has a header");
                         toolStripStatusLabel1.Text = "...";
                         textBoxRainFile.Text = "";
                         return;
                     }
                 }
 
-                _Freader.Close();
+                reader.Close();
 
-                _Freader = new StreamReader(Path.Combine(comboBoxRainFile.Text,
+                reader = new StreamReader(Path.Combine(comboBoxRainFile.Text,
                       textBoxRainFile.Text));
-                while ((line = _Freader.ReadLine()) != null)
+                while ((line = reader.ReadLine()) != null)
                 {
                     tokens = line.Split(new char[] { ',' });
                     try
@@ -1299,12 +1286,12 @@ namespace EvnoMex
                             temp = tokens[0];
                             try
                             {
-                                _Rainfall_Time.Add(Convert.ToDouble(temp));
+                                rainfallTime.Add(Convert.ToDouble(temp));
                             }
                             catch (Exception)
                             {
-                                _Freader.Close();
-                                System.Windows.Forms.MessageBox.Show("Error Reading Csv. Incorrect Format for Time.\r\nTime should be in minutes.");
+                                reader.Close();
+                                MessageBox.Show("Error Reading Csv. Incorrect Format for Time.\r\nTime should be in minutes.");
                                 toolStripStatusLabel1.Text = "...";
                                 textBoxRainFile.Text = "";
                                 return;
@@ -1315,8 +1302,8 @@ namespace EvnoMex
                             }
                             catch (Exception)
                             {
-                                _Freader.Close();
-                                System.Windows.Forms.MessageBox.Show("Error Reading Csv. Incorrect Format for Rainfall");
+                                reader.Close();
+                                MessageBox.Show("Error Reading Csv. Incorrect Format for Rainfall");
                                 toolStripStatusLabel1.Text = "...";
                                 textBoxRainFile.Text = "";
                                 return;
@@ -1325,21 +1312,21 @@ namespace EvnoMex
                                 ok_incrInOrder = (old_rain <= maxRain);
                             old_rain = maxRain;
                             totRain += maxRain;
-                            _Rainfall.Add(maxRain);
+                            rainfall.Add(maxRain);
                         }
                     }
                     catch (Exception)
                     {
-                        _Freader.Close();
-                        System.Windows.Forms.MessageBox.Show("Error Reading Csv. Incorrect Format for Data");
+                        reader.Close();
+                        MessageBox.Show("Error Reading Csv. Incorrect Format for Data");
                         toolStripStatusLabel1.Text = "...";
                         textBoxRainFile.Text = "";
                         return;
                     }
                 }
-                _Freader.Close();
-                _RainTime = _Rainfall_Time.ToArray();
-                _RainFall = _Rainfall.ToArray();
+                reader.Close();
+                _RainTime = rainfallTime.ToArray();
+                _RainFall = rainfall.ToArray();
                 if (!ok_incrInOrder)
                 {
                     MessageBox.Show("Invalid cumulative time series.\r\nTime Series is not monotonically increasing", "Rainfall Data Conflict");
@@ -1368,7 +1355,7 @@ namespace EvnoMex
             if (maxRain != 1)
             {
                 _defaultTP = totRain;
-                System.Windows.Forms.MessageBox.Show("Cumulative time series is not normalized.\r\nTotal rainfall will be set in the paratmeter tab.", "Total Precipitation Conflict");
+                MessageBox.Show("Cumulative time series is not normalized.\r\nTotal rainfall will be set in the paratmeter tab.", "Total Precipitation Conflict");
                 checkBox_PT.Checked = false;
                 textBox_PT.Text = _defaultTP.ToString("F3");
                 _RainFall = Math1D.MultFactor(_RainFall, 1 / totRain);
@@ -1427,7 +1414,7 @@ namespace EvnoMex
             }
             catch (FormatException)
             {
-                System.Windows.Forms.MessageBox.Show("Please enter a number");
+                MessageBox.Show("Please enter a number");
                 input.Text = defaultval.ToString();
             }
             catch (OverflowException)
@@ -1446,7 +1433,7 @@ namespace EvnoMex
             }
             catch (FormatException)
             {
-                System.Windows.Forms.MessageBox.Show("Please enter a number");
+                MessageBox.Show("Please enter a number");
                 input.Text = defaultval.ToString("F0");
             }
             catch (OverflowException)
@@ -1504,10 +1491,10 @@ namespace EvnoMex
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormGenerate_Rof));
-            this.label_PathGeom = new System.Windows.Forms.Label();
+            this.label_PathInp = new System.Windows.Forms.Label();
             this.textBox_NameInp = new System.Windows.Forms.TextBox();
             this.button_FileInp = new System.Windows.Forms.Button();
-            this.label_NameGeom = new System.Windows.Forms.Label();
+            this.label_NameInp = new System.Windows.Forms.Label();
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.aboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.openFileDialog_InpFile = new System.Windows.Forms.OpenFileDialog();
@@ -1515,7 +1502,7 @@ namespace EvnoMex
             this.toolStripProgressBar1 = new System.Windows.Forms.ToolStripProgressBar();
             this.toolStripStatusLabel1 = new System.Windows.Forms.ToolStripStatusLabel();
             this.tabControl1 = new System.Windows.Forms.TabControl();
-            this.tabPage_GeometryFile = new System.Windows.Forms.TabPage();
+            this.tabPage_InpFile = new System.Windows.Forms.TabPage();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.labelTimeWarning = new System.Windows.Forms.Label();
             this.checkBoxReport = new System.Windows.Forms.CheckBox();
@@ -1526,7 +1513,7 @@ namespace EvnoMex
             this.buttonGenerateRof = new System.Windows.Forms.Button();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
             this.comboBox_PathInp = new System.Windows.Forms.ComboBox();
-            this.tabPage_Branches = new System.Windows.Forms.TabPage();
+            this.tabPage_Parameters = new System.Windows.Forms.TabPage();
             this.groupBox3 = new System.Windows.Forms.GroupBox();
             this.labelFromInp = new System.Windows.Forms.Label();
             this.labelPTUnits = new System.Windows.Forms.Label();
@@ -1542,14 +1529,14 @@ namespace EvnoMex
             this.checkBox_PF = new System.Windows.Forms.CheckBox();
             this.labelUserValue = new System.Windows.Forms.Label();
             this.checkBox_PT = new System.Windows.Forms.CheckBox();
-            this.tabPage_Options = new System.Windows.Forms.TabPage();
+            this.tabPage_Rain = new System.Windows.Forms.TabPage();
             this.groupBoxRainData = new System.Windows.Forms.GroupBox();
             this.labelFileType = new System.Windows.Forms.Label();
             this.labelTSType = new System.Windows.Forms.Label();
             this.groupBoxFile = new System.Windows.Forms.GroupBox();
             this.labelRainFileName = new System.Windows.Forms.Label();
             this.buttonRainFile = new System.Windows.Forms.Button();
-            this.label1RainFilePath = new System.Windows.Forms.Label();
+            this.labelRainFilePath = new System.Windows.Forms.Label();
             this.comboBoxRainFile = new System.Windows.Forms.ComboBox();
             this.textBoxRainFile = new System.Windows.Forms.TextBox();
             this.groupBoxExisting = new System.Windows.Forms.GroupBox();
@@ -1561,25 +1548,25 @@ namespace EvnoMex
             this.menuStrip1.SuspendLayout();
             this.statusStrip1.SuspendLayout();
             this.tabControl1.SuspendLayout();
-            this.tabPage_GeometryFile.SuspendLayout();
+            this.tabPage_InpFile.SuspendLayout();
             this.groupBox1.SuspendLayout();
             this.groupBox2.SuspendLayout();
-            this.tabPage_Branches.SuspendLayout();
+            this.tabPage_Parameters.SuspendLayout();
             this.groupBox3.SuspendLayout();
-            this.tabPage_Options.SuspendLayout();
+            this.tabPage_Rain.SuspendLayout();
             this.groupBoxRainData.SuspendLayout();
             this.groupBoxFile.SuspendLayout();
             this.groupBoxExisting.SuspendLayout();
             this.SuspendLayout();
             // 
-            // label_PathGeom
+            // label_PathInp
             // 
-            this.label_PathGeom.AutoSize = true;
-            this.label_PathGeom.Location = new System.Drawing.Point(10, 55);
-            this.label_PathGeom.Name = "label_PathGeom";
-            this.label_PathGeom.Size = new System.Drawing.Size(32, 13);
-            this.label_PathGeom.TabIndex = 0;
-            this.label_PathGeom.Text = "Path:";
+            this.label_PathInp.AutoSize = true;
+            this.label_PathInp.Location = new System.Drawing.Point(10, 55);
+            this.label_PathInp.Name = "label_PathInp";
+            this.label_PathInp.Size = new System.Drawing.Size(32, 13);
+            this.label_PathInp.TabIndex = 0;
+            this.label_PathInp.Text = "Path:";
             // 
             // textBox_NameInp
             // 
@@ -1599,14 +1586,14 @@ namespace EvnoMex
             this.button_FileInp.UseVisualStyleBackColor = true;
             this.button_FileInp.Click += new System.EventHandler(this.button_FileInp_Click);
             // 
-            // label_NameGeom
+            // label_NameInp
             // 
-            this.label_NameGeom.AutoSize = true;
-            this.label_NameGeom.Location = new System.Drawing.Point(10, 23);
-            this.label_NameGeom.Name = "label_NameGeom";
-            this.label_NameGeom.Size = new System.Drawing.Size(57, 13);
-            this.label_NameGeom.TabIndex = 0;
-            this.label_NameGeom.Text = "File Name:";
+            this.label_NameInp.AutoSize = true;
+            this.label_NameInp.Location = new System.Drawing.Point(10, 23);
+            this.label_NameInp.Name = "label_NameInp";
+            this.label_NameInp.Size = new System.Drawing.Size(57, 13);
+            this.label_NameInp.TabIndex = 0;
+            this.label_NameInp.Text = "File Name:";
             // 
             // menuStrip1
             // 
@@ -1659,9 +1646,9 @@ namespace EvnoMex
             this.tabControl1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.tabControl1.Controls.Add(this.tabPage_GeometryFile);
-            this.tabControl1.Controls.Add(this.tabPage_Branches);
-            this.tabControl1.Controls.Add(this.tabPage_Options);
+            this.tabControl1.Controls.Add(this.tabPage_InpFile);
+            this.tabControl1.Controls.Add(this.tabPage_Parameters);
+            this.tabControl1.Controls.Add(this.tabPage_Rain);
             this.tabControl1.Location = new System.Drawing.Point(3, 27);
             this.tabControl1.Name = "tabControl1";
             this.tabControl1.SelectedIndex = 0;
@@ -1669,18 +1656,18 @@ namespace EvnoMex
             this.tabControl1.TabIndex = 13;
             this.tabControl1.SelectedIndexChanged += new System.EventHandler(this.tabControl1_SelectedIndexChanged);
             // 
-            // tabPage_GeometryFile
+            // tabPage_InpFile
             // 
-            this.tabPage_GeometryFile.Controls.Add(this.groupBox1);
-            this.tabPage_GeometryFile.Controls.Add(this.buttonGenerateRof);
-            this.tabPage_GeometryFile.Controls.Add(this.groupBox2);
-            this.tabPage_GeometryFile.Location = new System.Drawing.Point(4, 22);
-            this.tabPage_GeometryFile.Name = "tabPage_GeometryFile";
-            this.tabPage_GeometryFile.Padding = new System.Windows.Forms.Padding(3);
-            this.tabPage_GeometryFile.Size = new System.Drawing.Size(443, 234);
-            this.tabPage_GeometryFile.TabIndex = 0;
-            this.tabPage_GeometryFile.Text = "Inp File";
-            this.tabPage_GeometryFile.UseVisualStyleBackColor = true;
+            this.tabPage_InpFile.Controls.Add(this.groupBox1);
+            this.tabPage_InpFile.Controls.Add(this.buttonGenerateRof);
+            this.tabPage_InpFile.Controls.Add(this.groupBox2);
+            this.tabPage_InpFile.Location = new System.Drawing.Point(4, 22);
+            this.tabPage_InpFile.Name = "tabPage_InpFile";
+            this.tabPage_InpFile.Padding = new System.Windows.Forms.Padding(3);
+            this.tabPage_InpFile.Size = new System.Drawing.Size(443, 234);
+            this.tabPage_InpFile.TabIndex = 0;
+            this.tabPage_InpFile.Text = "Inp File";
+            this.tabPage_InpFile.UseVisualStyleBackColor = true;
             // 
             // groupBox1
             // 
@@ -1772,9 +1759,9 @@ namespace EvnoMex
             // 
             this.groupBox2.Controls.Add(this.textBox_NameInp);
             this.groupBox2.Controls.Add(this.comboBox_PathInp);
-            this.groupBox2.Controls.Add(this.label_PathGeom);
+            this.groupBox2.Controls.Add(this.label_PathInp);
             this.groupBox2.Controls.Add(this.button_FileInp);
-            this.groupBox2.Controls.Add(this.label_NameGeom);
+            this.groupBox2.Controls.Add(this.label_NameInp);
             this.groupBox2.Location = new System.Drawing.Point(6, 6);
             this.groupBox2.Name = "groupBox2";
             this.groupBox2.Size = new System.Drawing.Size(429, 87);
@@ -1794,15 +1781,15 @@ namespace EvnoMex
             this.comboBox_PathInp.Tag = "6";
             this.comboBox_PathInp.SelectedIndexChanged += new System.EventHandler(this.comboBox_PathInp_SelectedIndexChanged);
             // 
-            // tabPage_Branches
+            // tabPage_Parameters
             // 
-            this.tabPage_Branches.Controls.Add(this.groupBox3);
-            this.tabPage_Branches.Location = new System.Drawing.Point(4, 22);
-            this.tabPage_Branches.Name = "tabPage_Branches";
-            this.tabPage_Branches.Size = new System.Drawing.Size(443, 234);
-            this.tabPage_Branches.TabIndex = 2;
-            this.tabPage_Branches.Text = "Parameters";
-            this.tabPage_Branches.UseVisualStyleBackColor = true;
+            this.tabPage_Parameters.Controls.Add(this.groupBox3);
+            this.tabPage_Parameters.Location = new System.Drawing.Point(4, 22);
+            this.tabPage_Parameters.Name = "tabPage_Parameters";
+            this.tabPage_Parameters.Size = new System.Drawing.Size(443, 234);
+            this.tabPage_Parameters.TabIndex = 2;
+            this.tabPage_Parameters.Text = "Parameters";
+            this.tabPage_Parameters.UseVisualStyleBackColor = true;
             // 
             // groupBox3
             // 
@@ -1973,16 +1960,16 @@ namespace EvnoMex
             this.checkBox_PT.UseVisualStyleBackColor = true;
             this.checkBox_PT.CheckedChanged += new System.EventHandler(this.checkBox_PT_CheckedChanged);
             // 
-            // tabPage_Options
+            // tabPage_Rain
             // 
-            this.tabPage_Options.Controls.Add(this.groupBoxRainData);
-            this.tabPage_Options.Location = new System.Drawing.Point(4, 22);
-            this.tabPage_Options.Name = "tabPage_Options";
-            this.tabPage_Options.Padding = new System.Windows.Forms.Padding(3);
-            this.tabPage_Options.Size = new System.Drawing.Size(443, 234);
-            this.tabPage_Options.TabIndex = 1;
-            this.tabPage_Options.Text = "Rain";
-            this.tabPage_Options.UseVisualStyleBackColor = true;
+            this.tabPage_Rain.Controls.Add(this.groupBoxRainData);
+            this.tabPage_Rain.Location = new System.Drawing.Point(4, 22);
+            this.tabPage_Rain.Name = "tabPage_Rain";
+            this.tabPage_Rain.Padding = new System.Windows.Forms.Padding(3);
+            this.tabPage_Rain.Size = new System.Drawing.Size(443, 234);
+            this.tabPage_Rain.TabIndex = 1;
+            this.tabPage_Rain.Text = "Rain";
+            this.tabPage_Rain.UseVisualStyleBackColor = true;
             // 
             // groupBoxRainData
             // 
@@ -2023,7 +2010,7 @@ namespace EvnoMex
             // 
             this.groupBoxFile.Controls.Add(this.labelRainFileName);
             this.groupBoxFile.Controls.Add(this.buttonRainFile);
-            this.groupBoxFile.Controls.Add(this.label1RainFilePath);
+            this.groupBoxFile.Controls.Add(this.labelRainFilePath);
             this.groupBoxFile.Controls.Add(this.comboBoxRainFile);
             this.groupBoxFile.Controls.Add(this.textBoxRainFile);
             this.groupBoxFile.Enabled = false;
@@ -2052,14 +2039,14 @@ namespace EvnoMex
             this.buttonRainFile.UseVisualStyleBackColor = true;
             this.buttonRainFile.Click += new System.EventHandler(this.buttonRainFile_Click);
             // 
-            // label1RainFilePath
+            // labelRainFilePath
             // 
-            this.label1RainFilePath.AutoSize = true;
-            this.label1RainFilePath.Location = new System.Drawing.Point(11, 57);
-            this.label1RainFilePath.Name = "label1RainFilePath";
-            this.label1RainFilePath.Size = new System.Drawing.Size(32, 13);
-            this.label1RainFilePath.TabIndex = 8;
-            this.label1RainFilePath.Text = "Path:";
+            this.labelRainFilePath.AutoSize = true;
+            this.labelRainFilePath.Location = new System.Drawing.Point(11, 57);
+            this.labelRainFilePath.Name = "labelRainFilePath";
+            this.labelRainFilePath.Size = new System.Drawing.Size(32, 13);
+            this.labelRainFilePath.TabIndex = 8;
+            this.labelRainFilePath.Text = "Path:";
             // 
             // comboBoxRainFile
             // 
@@ -2165,15 +2152,15 @@ namespace EvnoMex
             this.statusStrip1.ResumeLayout(false);
             this.statusStrip1.PerformLayout();
             this.tabControl1.ResumeLayout(false);
-            this.tabPage_GeometryFile.ResumeLayout(false);
+            this.tabPage_InpFile.ResumeLayout(false);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
             this.groupBox2.ResumeLayout(false);
             this.groupBox2.PerformLayout();
-            this.tabPage_Branches.ResumeLayout(false);
+            this.tabPage_Parameters.ResumeLayout(false);
             this.groupBox3.ResumeLayout(false);
             this.groupBox3.PerformLayout();
-            this.tabPage_Options.ResumeLayout(false);
+            this.tabPage_Rain.ResumeLayout(false);
             this.groupBoxRainData.ResumeLayout(false);
             this.groupBoxRainData.PerformLayout();
             this.groupBoxFile.ResumeLayout(false);

@@ -95,7 +95,7 @@ TS1          1:00 0
             // As button_FileInp_Click does around its dialog, so refilling the path combos opens no dialog.
             FormGenerate_Rof form = new FormGenerate_Rof(new string[0]);
             TestFiles.Set(form, "_okChanging", true);
-            TestFiles.Call(form, "button_FileInp_Click", WriteInp(folder));
+            TestFiles.Call(form, "LoadInputFile", WriteInp(folder));
             TestFiles.Set(form, "_okChanging", false);
             return form;
         }
@@ -146,7 +146,7 @@ TS1          1:00 0
 
                 File.WriteAllText(Path.Combine(folder, "notes.inp"), "[TITLE]\nnot a model\n");
                 TestFiles.Set(form, "_okChanging", true);
-                TestFiles.Call(form, "button_FileInp_Click", Path.Combine(folder, "notes.inp"));
+                TestFiles.Call(form, "LoadInputFile", Path.Combine(folder, "notes.inp"));
 
                 Assert.False(TestFiles.Get<bool>(form, "ok_Inp"));
             }
@@ -181,7 +181,7 @@ TS1          1:00 0
                 File.WriteAllText(Path.Combine(folder, "mixed.inp"), Inp.Replace("RG1     INTENSITY 0:15     1.0 TIMESERIES TS1",
                     "RG1     INTENSITY 0:15     1.0 TIMESERIES TS1\nRG2     INTENSITY 0:15     1.0 FILE rain.dat RG2 IN").Replace("S2      RG1", "S2      RG2"));
                 TestFiles.Set(form, "_okChanging", true);
-                TestFiles.AnswerMessageBoxes(() => TestFiles.Call(form, "button_FileInp_Click", Path.Combine(folder, "mixed.inp")));
+                TestFiles.AnswerMessageBoxes(() => TestFiles.Call(form, "LoadInputFile", Path.Combine(folder, "mixed.inp")));
 
                 Assert.False(TestFiles.Get<bool>(form, "ok_R3"));
                 Assert.Equal(0, existing.SelectedIndex);
