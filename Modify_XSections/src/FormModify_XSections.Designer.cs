@@ -136,8 +136,8 @@ namespace EvnoMex
             this.dataGridView_XS.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.AutoSizeToAllHeaders;
             this.dataGridView_XS.Size = new System.Drawing.Size(267, 301);
             this.dataGridView_XS.TabIndex = 3;
-            this.dataGridView_XS.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dataGridView_GC_ColumnHeaderMouseClick);
-            this.dataGridView_XS.KeyDown += new System.Windows.Forms.KeyEventHandler(this.dataGridView_GC_KeyDown);
+            this.dataGridView_XS.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dataGridView_XS_ColumnHeaderMouseClick);
+            this.dataGridView_XS.KeyDown += new System.Windows.Forms.KeyEventHandler(this.dataGridView_XS_KeyDown);
             // 
             // XOrig
             // 

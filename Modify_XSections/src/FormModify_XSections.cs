@@ -44,10 +44,10 @@ namespace EvnoMex
             {
                 _quietMode = true;
                 SetUpTestValues();
-                numericUpDown_BotZ.Value = (decimal)-0.9;
-                numericUpDown_BotWidth.Value = (decimal)40;
-                numericUpDown_SideSlope.Value = (decimal)2.5;
-                numericUpDown_Xoffset.Value = (decimal)64;
+                numericUpDown_BotZ.Value = -0.9m;
+                numericUpDown_BotWidth.Value = 40;
+                numericUpDown_SideSlope.Value = 2.5m;
+                numericUpDown_Xoffset.Value = 64;
                 button_Recalculate_Click(null, null);
                 OutputResults(args[0]);
                 // Close disposes a form that has no window yet without FormClosing, so its work is
@@ -67,7 +67,7 @@ namespace EvnoMex
 
         //---------------------------
 
-        bool ConverTable2Arrays(out double[] Xo, out double[] Zo)
+        bool ConvertTable2Arrays(out double[] Xo, out double[] Zo)
         {
             Xo = new double[dataGridView_XS.Rows.Count];
             Zo = new double[dataGridView_XS.Rows.Count];
@@ -162,13 +162,13 @@ namespace EvnoMex
                 }
             }
             if (sMessage.Length > 0)
-                sMessage = "At row= " + (kr + 1).ToString() + ", column= " + (kc + 1).ToString() + "; " + sMessage; ;
+                sMessage = "At row= " + (kr + 1).ToString() + ", column= " + (kc + 1).ToString() + "; " + sMessage;
 
             return bo;
         }
         //----------------
         //datagrid events
-        private void dataGridView_GC_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+        private void dataGridView_XS_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
             // On the first header click there is no previous column, so a Shift range starts and
             // ends at the clicked one.
@@ -250,7 +250,7 @@ namespace EvnoMex
             }
         }
 
-        private void dataGridView_GC_KeyDown(object sender, KeyEventArgs e)
+        private void dataGridView_XS_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.Control && e.KeyCode == Keys.V) //overrule standard paste behaviour
                 PasteClipboardValue();
@@ -420,7 +420,7 @@ namespace EvnoMex
 
         private void button_Recalculate_Click(object sender, EventArgs e)
         {
-            if (!ConverTable2Arrays(out double[] Xo, out double[] Zo))
+            if (!ConvertTable2Arrays(out double[] Xo, out double[] Zo))
                 return;
 
             double zBot = (double)numericUpDown_BotZ.Value, s = (double)numericUpDown_SideSlope.Value,

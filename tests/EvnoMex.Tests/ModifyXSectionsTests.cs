@@ -86,7 +86,7 @@ namespace EvnoMex
                 grid[0, 0].Selected = true;
                 Clipboard.SetText(string.Join("\r\n", Enumerable.Range(0, 12).Select(i => (10 * i) + "\t" + i)));
 
-                TestFiles.Call(form, "dataGridView_GC_KeyDown", grid, new KeyEventArgs(Keys.Control | Keys.V));
+                TestFiles.Call(form, "dataGridView_XS_KeyDown", grid, new KeyEventArgs(Keys.Control | Keys.V));
 
                 Assert.Equal(10, grid.RowCount);
                 Assert.Equal(Enumerable.Range(0, 10).Select(i => (object)(10 * i).ToString()), Column(form, 0));
