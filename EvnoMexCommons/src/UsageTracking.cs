@@ -110,7 +110,7 @@ namespace EvnoMex
                 string[] fileEntries = Directory.GetFiles(Environment.CurrentDirectory, "*.swidtag");
                 if (fileEntries.Length > 0)//the first one
                 {
-                    string[] lines = System.IO.File.ReadAllLines(fileEntries[0]);
+                    string[] lines = File.ReadAllLines(fileEntries[0]);
 
                     for (int i = 0; i < lines.Length; i++)
                     {
@@ -215,7 +215,6 @@ namespace EvnoMex
                         var readTask = test.Content.ReadAsAsync<Macaddress>();
                         readTask.Wait();
 
-                        var macaddressadded = readTask.Result;
                         result = true;// added
                     }
                     else
@@ -305,7 +304,6 @@ namespace EvnoMex
                         var readTask = test.Content.ReadAsAsync<Tools>();
                         readTask.Wait();
 
-                        var toolsadded = readTask.Result;
                         result = true;// added
                     }
                     else
@@ -341,7 +339,6 @@ namespace EvnoMex
                         var readTask = test.Content.ReadAsAsync<Tools>();
                         readTask.Wait();
 
-                        var toolsadded = readTask.Result;
                         result = true;// added
                     }
                     else
@@ -387,7 +384,6 @@ namespace EvnoMex
                             var readTask = test.Content.ReadAsAsync<ToolUsage>();
                             readTask.Wait();
 
-                            var toolUsageRecorded = readTask.Result;
                             result = true;
                         }
                         else
@@ -841,7 +837,7 @@ namespace EvnoMex
             while (first <= last)
             {
                 // Integer midpoint; for example, first=0 and last=5 give 2.
-                int middle = (int)(System.Math.Floor((first + last) / 2.0));
+                int middle = (first + last) / 2;
                 if (DBIndexArray[middle] < DBIndex) first = middle + 1;
                 else if (DBIndexArray[middle] > DBIndex) last = middle - 1;
                 else return middle;
@@ -856,7 +852,7 @@ namespace EvnoMex
             string setupDir = @"L:\VS2019\GartenixToolBox\Setup_GartenixToolBox";
             string[] fileEntries = Directory.Exists(setupDir) ? Directory.GetFiles(setupDir, "*.swidtag") : new string[0];
             if (fileEntries.Length == 0) return false;
-            string[] lines = System.IO.File.ReadAllLines(fileEntries[0]);
+            string[] lines = File.ReadAllLines(fileEntries[0]);
 
             int i = 0;
             string number = "";
@@ -889,7 +885,6 @@ namespace EvnoMex
                         var readTask = test.Content.ReadAsAsync<Build>();
                         readTask.Wait();
 
-                        var build1 = readTask.Result;
                         result = true;// added
                     }
                     else

@@ -302,7 +302,6 @@ namespace EvnoMex
                 // A^2/(A+S): for example, rain 2.0 in, IA 0.5 and S 2.5 give A 1.5 and an excess
                 // of 2.25/4.0 = 0.5625 in.
                 double rainex = A * A / (A + S);
-                double losses = A - rainex;
                 rec[k] = rainex;
             }
         }
@@ -404,7 +403,7 @@ namespace EvnoMex
                 sUHlabel = "Gamma";
             } else
             {
-                double triangleError = GetTriangularUnitHydrographFromPeakRateFactor(PRF, 10, out tUH, out qUH);
+                GetTriangularUnitHydrographFromPeakRateFactor(PRF, 10, out tUH, out qUH);
                 sUHlabel = "Triangular";
             }
             // The cumulative unit hydrograph is normalized to end at 1, so routing keeps the
